@@ -1,0 +1,41 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Upgrade adding 6 per second; the cost starts at 1000 and grows 1.3 times per purchase.
+/// </summary>
+public class gohan_upgrade_button_4 : MonoBehaviour {
+
+    public GameObject player;
+    public GameObject gameManager;
+    private float player_score;
+    public Text upgradeLevelText;
+    public Text upgradecostText;
+    private int upgrade_level;
+    private float upgrade_cost;
+
+    void Start () {
+        upgrade_level = PlayerPrefs.GetInt("gohan_upgrade_level4", 0);
+        upgrade_cost = PlayerPrefs.GetFloat("gohan_upgrade_cost4", 1000);
+        upgradeLevelText.text = gameManager.GetComponent<main>().removeZeros(upgrade_level);
+        upgradecostText.text = gameManager.GetComponent<main>().removeZeros(upgrade_cost);
+    }
+
+    public void onClick () {
+        player_score = player.GetComponent<gohan>().getPowerLevel();
+        // The score is reported whether or not the purchase succeeds.
+        gameManager.GetComponent<main>().reportScoreGohan(player_score);
+        if (player_score >= upgrade_cost) {
+            player.GetComponent<gohan>().setPowerLevel(player_score - upgrade_cost);
+            player.GetComponent<gohan>().setPerSecondAmount(6);
+            upgrade_level++;
+            upgradeLevelText.text = gameManager.GetComponent<main>().removeZeros(upgrade_level);
+            // Rounded, e.g. 1000 becomes 1300, then 1690.
+            upgrade_cost = Mathf.Round(upgrade_cost * 1.3f);
+            upgradecostText.text = gameManager.GetComponent<main>().removeZeros(upgrade_cost);
+        }
+
+        PlayerPrefs.SetInt("gohan_upgrade_level4", upgrade_level);
+        PlayerPrefs.SetFloat("gohan_upgrade_cost4", upgrade_cost);
+    }
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// One upgrade tier, first priced at 1000000. Its state persists in PlayerPrefs under keys ending
+/// in 9.
+/// </summary>
+public class vegeta_upgrade_button_9 : MonoBehaviour
+{
+    public GameObject player;
+    public GameObject gameManager;
+    private float player_score;
+    public Text upgradeLevelText;
+    public Text upgradecostText;
+    private int upgrade_level;
+    private float upgrade_cost;
+    // Use this for initialization
+    void Start()
+    {
+        upgrade_level = PlayerPrefs.GetInt("vegeta_upgrade_level9", 0);
+        upgrade_cost = PlayerPrefs.GetFloat("vegeta_upgrade_cost9", 1000000);
+        upgradeLevelText.text = gameManager.GetComponent<main>().removeZeros(upgrade_level);
+        upgradecostText.text = gameManager.GetComponent<main>().removeZeros(upgrade_cost);
+    }
+
+    public void onClick()
+    {
+        player_score = player.GetComponent<vegeta>().getPowerLevel();
+        gameManager.GetComponent<main>().reportScoreVegeta(player_score);
+        // An exact balance buys, leaving zero points.
+        if (player_score >= upgrade_cost)
+        {
+
+            player.GetComponent<vegeta>().setPowerLevel(player_score - upgrade_cost);
+            player.GetComponent<vegeta>().setPerSecondAmount(1500);
+            upgrade_level += 1;
+            upgradeLevelText.text = gameManager.GetComponent<main>().removeZeros(upgrade_level);
+
+            // The cost rises 30% per buy and is rounded: 1000000 becomes 1300000. Past 16777216,
+            // costs can land only on whole numbers a float can hold.
+            upgrade_cost = Mathf.Round(upgrade_cost * 1.3f);
+            upgradecostText.text = gameManager.GetComponent<main>().removeZeros(upgrade_cost);
+
+
+
+        }
+        PlayerPrefs.SetInt("vegeta_upgrade_level9", upgrade_level);
+        PlayerPrefs.SetFloat("vegeta_upgrade_cost9", upgrade_cost);
+    }
+}
