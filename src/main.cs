@@ -272,7 +272,7 @@ public class main : MonoBehaviour {
 		} else if(newString.Length == 16) {
 			finalString = newString.Substring(0, 1) + "." + newString.Substring(1, 3) + " Qdr";
 		} else if(newString.Length == 17) {
-			finalString = newString.Substring(0, 2) + "." + newString.Substring(2, 3) + " Qdrl";
+			finalString = newString.Substring(0, 2) + "." + newString.Substring(2, 3) + " Qdr";
 		} else if(newString.Length == 18) {
 			finalString = newString.Substring(0, 3) + "." + newString.Substring(3, 3) + " Qdr";
 		}
