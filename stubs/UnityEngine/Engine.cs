@@ -24,13 +24,13 @@ namespace UnityEngine {
 			}
 		}
 
-		internal static readonly List<GameObject> objects = new List<GameObject>();
+		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		internal static readonly List<Invoke> invokes = new List<Invoke>();
 		internal static double time;
 
-		// Drops every object and call of the last scene, and sets the clock back to 0.
+		// Drops every behaviour and call of the last scene, and sets the clock back to 0.
 		public static void Reset() {
-			objects.Clear();
+			behaviours.Clear();
 			invokes.Clear();
 			time = 0;
 		}
@@ -74,9 +74,7 @@ namespace UnityEngine {
 		}
 
 		private static MonoBehaviour[] running() {
-			return objects.ToArray().Where(gameObject => gameObject.activeSelf)
-				.SelectMany(gameObject => gameObject.all.OfType<MonoBehaviour>())
-				.Where(behaviour => behaviour.enabled).ToArray();
+			return behaviours.Where(behaviour => behaviour.gameObject.activeSelf && behaviour.enabled).ToArray();
 		}
 
 		private static Invoke nextDue() {

@@ -28,15 +28,10 @@ namespace UnityEngine {
 		public GameObject() {
 			activeSelf = true;
 			transform = AddComponent<Transform>();
-			Engine.objects.Add(this);
 		}
 
 		public Renderer renderer {
 			get { return GetComponent<Renderer>(); }
-		}
-
-		internal IEnumerable<Component> all {
-			get { return components.ToArray(); }
 		}
 
 		public T AddComponent<T>() where T : Component {
@@ -50,6 +45,9 @@ namespace UnityEngine {
 		internal Component Add(Component component) {
 			component.gameObject = this;
 			components.Add(component);
+			if(component is MonoBehaviour) {
+				Engine.behaviours.Add((MonoBehaviour)component);
+			}
 			// A component added to an active object is enabled at once.
 			if(activeSelf) {
 				Engine.Call(component, "OnEnable");
@@ -69,7 +67,7 @@ namespace UnityEngine {
 		public void SetActive(bool value) {
 			if(value != activeSelf) {
 				activeSelf = value;
-				foreach(Component component in all) {
+				foreach(Component component in components.ToArray()) {
 					Engine.Call(component, value ? "OnEnable" : "OnDisable");
 				}
 			}
