@@ -40,8 +40,8 @@ public class main : MonoBehaviour {
 	// Achievement status
 	private bool achievement1; 
 	/// <summary>
-	/// Each flag stops its achievement being reported more than once per session; they are not
-	/// saved, so after a restart reports repeat once.
+	/// Each flag stops its achievement being reported again; a failed report clears it, so the next
+	/// check tries again. They are not saved, so after a restart reports repeat once.
 	/// </summary>
 	private bool achievement2;
 	private bool achievement3;
@@ -109,100 +109,100 @@ public class main : MonoBehaviour {
 			// Every threshold is tested independently, so a score that jumps past several unlocks
 			// all of them in one call. Comparisons are strict: a score of exactly 1500 does not
 			// unlock this one.
-			Social.ReportProgress("CgkIk8G1xa4PEAIQAQ", 100.0, (bool success) => {});
 			achievement1 = true;
+			Social.ReportProgress("CgkIk8G1xa4PEAIQAQ", 100.0, (bool success) => { achievement1 = success; });
 		}
 		
 		// Achievement 10_20_1
 		if(score > 4000 && !achievement2) {
-			Social.ReportProgress("CgkIk8G1xa4PEAIQAg", 100.0, (bool success) => {});
 			achievement2 = true;
+			Social.ReportProgress("CgkIk8G1xa4PEAIQAg", 100.0, (bool success) => { achievement2 = success; });
 		}
 		
 		// Achievement 10_30_1
 		if(score > 9000 && !achievement3) {
-			Social.ReportProgress("CgkIk8G1xa4PEAIQFQ", 100.0, (bool success) => {});
 			achievement3 = true;
+			Social.ReportProgress("CgkIk8G1xa4PEAIQFQ", 100.0, (bool success) => { achievement3 = success; });
 		}
 
 		// Achievement 10_40_1
 		if(score > 18000 && !achievement4) {
-			Social.ReportProgress("CgkIk8G1xa4PEAIQAw", 100.0, (bool success) => {});
 			achievement4 = true;
+			Social.ReportProgress("CgkIk8G1xa4PEAIQAw", 100.0, (bool success) => { achievement4 = success; });
 		}
 		
 		// Achievement 10_50_1
 		if(score > 45000 && !achievement5) {
-			Social.ReportProgress("CgkIk8G1xa4PEAIQBA", 100.0, (bool success) => {});
 			achievement5 = true;
+			Social.ReportProgress("CgkIk8G1xa4PEAIQBA", 100.0, (bool success) => { achievement5 = success; });
 		}
 		
 		// Achievement 10_60_1
 		if(score > 120000 && !achievement6) {
-			Social.ReportProgress("CgkIk8G1xa4PEAIQBQ", 100.0, (bool success) => {});
 			achievement6 = true;
+			Social.ReportProgress("CgkIk8G1xa4PEAIQBQ", 100.0, (bool success) => { achievement6 = success; });
 		}
 		
 		// Achievement 10_70_1
 		if(score > 500000 && !achievement7) {
-			Social.ReportProgress("CgkIk8G1xa4PEAIQCw", 100.0, (bool success) => {});
 			achievement7 = true;
+			Social.ReportProgress("CgkIk8G1xa4PEAIQCw", 100.0, (bool success) => { achievement7 = success; });
 		}
 
 		// Achievement 10_80_1
 		if(score > 1000000 && !achievement8) {
-			Social.ReportProgress("CgkIk8G1xa4PEAIQDA", 100.0, (bool success) => {});
 			achievement8 = true;
+			Social.ReportProgress("CgkIk8G1xa4PEAIQDA", 100.0, (bool success) => { achievement8 = success; });
 		}
 
 		// Achievement 10_90_1
 		if(score > 2000000 && !achievement9) {
-			Social.ReportProgress("CgkIk8G1xa4PEAIQDQ", 100.0, (bool success) => {});
 			achievement9 = true;
+			Social.ReportProgress("CgkIk8G1xa4PEAIQDQ", 100.0, (bool success) => { achievement9 = success; });
 		}
 
 		// Achievement 10_100_1
 		if(score > 4000000 && !achievement10) {
-			Social.ReportProgress("CgkIk8G1xa4PEAIQDg", 100.0, (bool success) => {});
 			achievement10 = true;
+			Social.ReportProgress("CgkIk8G1xa4PEAIQDg", 100.0, (bool success) => { achievement10 = success; });
 		}
 
 		// Achievement 10_110_1
 		if(score > 6000000 && !achievement11) {
-			Social.ReportProgress("CgkIk8G1xa4PEAIQDw", 100.0, (bool success) => {});
 			achievement11 = true;
+			Social.ReportProgress("CgkIk8G1xa4PEAIQDw", 100.0, (bool success) => { achievement11 = success; });
 		}
 
 		// Achievement 10_120_1
 		if(score > 12000000 && !achievement12) {
-			Social.ReportProgress("CgkIk8G1xa4PEAIQEA", 100.0, (bool success) => {});
 			achievement12 = true;
+			Social.ReportProgress("CgkIk8G1xa4PEAIQEA", 100.0, (bool success) => { achievement12 = success; });
 		}
 	
 
 		// Achievement 10_130_1
 		if(score > 30000000 && !achievement13) {
-			Social.ReportProgress("CgkIk8G1xa4PEAIQEQ", 100.0, (bool success) => {});
 			achievement13 = true;
+			Social.ReportProgress("CgkIk8G1xa4PEAIQEQ", 100.0, (bool success) => { achievement13 = success; });
 		}
 
 
 		// Achievement 10_140_1
 		if(score > 65000000 && !achievement14) {
-			Social.ReportProgress("CgkIk8G1xa4PEAIQEg", 100.0, (bool success) => {});
 			achievement14 = true;
+			Social.ReportProgress("CgkIk8G1xa4PEAIQEg", 100.0, (bool success) => { achievement14 = success; });
 		}
 	
 		// Achievement 10_150_1
 		if(score > 200000000 && !achievement15) {
-			Social.ReportProgress("CgkIk8G1xa4PEAIQEw", 100.0, (bool success) => {});
 			achievement15 = true;
+			Social.ReportProgress("CgkIk8G1xa4PEAIQEw", 100.0, (bool success) => { achievement15 = success; });
 		}
 	
 		// Achievement 10_160_1
 		if(score > 1000000000 && !achievement16) {
-			Social.ReportProgress("CgkIk8G1xa4PEAIQFA", 100.0, (bool success) => {});
 			achievement16 = true;
+			Social.ReportProgress("CgkIk8G1xa4PEAIQFA", 100.0, (bool success) => { achievement16 = success; });
 		}
 	}
 
