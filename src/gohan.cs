@@ -164,14 +164,14 @@ public class gohan : MonoBehaviour, IPointerUpHandler, IPointerDownHandler {
         }
     }
 
-    public float getPowerLevel() { // Method added to the manager in order to access powerlevel
+    public double getPowerLevel() { // Method added to the manager in order to access powerlevel
         return powerLevel;
     }
 
     /// <summary>
-    /// Rounds the float to the nearest whole power level, so large values may lose precision.
+    /// Rounds to the nearest whole power level.
     /// </summary>
-    public void setPowerLevel(float newPower) {
+    public void setPowerLevel(double newPower) {
         powerLevel = System.Convert.ToInt64(newPower);
         powerLevelText.text = gameManager.GetComponent<main>().removeZeros(powerLevel);
     }

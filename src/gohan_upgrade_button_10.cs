@@ -8,7 +8,7 @@ public class gohan_upgrade_button_10 : MonoBehaviour {
 
     public GameObject player;
     public GameObject gameManager;
-    private float player_score;
+    private double player_score;
     public Text upgradeLevelText;
     public Text upgradecostText;
     private int upgrade_level;

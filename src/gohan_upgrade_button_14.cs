@@ -9,7 +9,7 @@ public class gohan_upgrade_button_14 : MonoBehaviour {
 
     public GameObject player;
     public GameObject gameManager;
-    private float player_score;
+    private double player_score;
     public Text upgradeLevelText;
     public Text upgradecostText;
     private int upgrade_level;

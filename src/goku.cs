@@ -146,14 +146,14 @@ public class goku : MonoBehaviour, IPointerUpHandler, IPointerDownHandler {
 		}
 	}
 
-	public float getPowerLevel(){
+	public double getPowerLevel(){
 		return powerLevel;
 	}
 
 	/// <summary>
-	/// Power is stored whole; a fractional float is rounded by Convert.ToInt64.
+	/// Power is stored whole; a fractional value is rounded by Convert.ToInt64.
 	/// </summary>
-	public void setPowerLevel(float newPower){
+	public void setPowerLevel(double newPower){
 		powerLevel = Convert.ToInt64 (newPower);
 		powerLevelText.text = gameManager.GetComponent<main>().removeZeros(powerLevel);
 	}

@@ -222,29 +222,29 @@ public class main : MonoBehaviour {
 	}
 	
 	// Report powerlevel
-	public void reportScoreGeneric(float score) {
-		// Convert.ToInt64 rounds the float to the nearest integer, half to even, and throws
+	public void reportScoreGeneric(double score) {
+		// Convert.ToInt64 rounds the value to the nearest integer, half to even, and throws
 		// OverflowException if the value is beyond the long range.
 		Social.ReportScore(Convert.ToInt64(score), "CgkIk8G1xa4PEAIQBg", (bool success) => {});
 	}
 	
 	// Report goku powerlevel
-	public void reportScoreGoku(float score) {
+	public void reportScoreGoku(double score) {
 		Social.ReportScore(Convert.ToInt64(score), "CgkIk8G1xa4PEAIQBw", (bool success) => {});
 	}
 	
 	// Report vegeta powerlevel
-	public void reportScoreVegeta(float score) {
+	public void reportScoreVegeta(double score) {
 		Social.ReportScore(Convert.ToInt64(score), "CgkIk8G1xa4PEAIQCA", (bool success) => {});
 	}
 	
 	// Report gohan powerlevel
-	public void reportScoreGohan(float score) {
+	public void reportScoreGohan(double score) {
 		Social.ReportScore(Convert.ToInt64(score), "CgkIk8G1xa4PEAIQCQ", (bool success) => {});
 	}
 	
 	// Helper function to remove commas and represent e12 numbers in full
-	public string removeZeros(float num) {
+	public string removeZeros(double num) {
 		// Rounds to a whole number first, so any fractional part is never shown.
 		string newString = Convert.ToInt64(num).ToString();
 		string finalString;

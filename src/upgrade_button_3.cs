@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public class upgrade_button_3 : MonoBehaviour {
 
 	public GameObject player, gameManager;
-	private float player_score;
+	private double player_score;
 	public Text upgradeLevelText, upgradecostText;
 	private int upgrade_level;
 	private float upgrade_cost;

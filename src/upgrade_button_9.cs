@@ -10,7 +10,7 @@ public class upgrade_button_9 : MonoBehaviour {
 	public GameObject player;
 	public GameObject gameManager;
 
-	private float player_score;
+	private double player_score;
 
 	public Text upgradeLevelText;		// Shows upgrade count
 	public Text upgradecostText;		// Shows upgrade cost
@@ -36,7 +36,7 @@ public class upgrade_button_9 : MonoBehaviour {
 		gameManager.GetComponent<main>().reportScoreGoku(player_score);	// Report it to google
 		
 		if(player_score >= upgrade_cost) {
-			// setPowerLevel rounds through Convert.ToInt64, so any fraction left from the float
+			// setPowerLevel rounds through Convert.ToInt64, so any fraction left from the
 			// subtraction is dropped.
 			player.GetComponent<goku>().setPowerLevel(player_score - upgrade_cost);		// Decrease Powerlevel
 			player.GetComponent<goku>().setPerSecondAmount(1500);			// Increase per second amount

@@ -165,13 +165,13 @@ public class vegeta : MonoBehaviour, IPointerUpHandler, IPointerDownHandler {
 	
 	// Used by vegeta upgrade button scripts
 	// Gets the player's powerlevel
-	public float getPowerLevel() {
+	public double getPowerLevel() {
 		return powerLevel;
 	}
 	
 	// Used by vegeta upgrade button scripts
 	// Sets the player's powerlevel
-	public void setPowerLevel(float newPower) {
+	public void setPowerLevel(double newPower) {
 		// Rounds to the nearest whole power level.
 		powerLevel = Convert.ToInt64(newPower);
 		powerLevelText.text = gameManager.GetComponent<main>().removeZeros(powerLevel);

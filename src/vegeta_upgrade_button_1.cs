@@ -9,7 +9,7 @@ public class vegeta_upgrade_button_1 : MonoBehaviour {
 	public GameObject player;		// Vegeta
 	public GameObject gameManager;	// Game controls
 	
-	private float player_score;		// Stores players power level
+	private double player_score;		// Stores players power level
 	
 	public Text upgradeLevelText;		// Shows upgrade count
 	public Text upgradecostText;		// Shows upgrade cost

@@ -9,7 +9,7 @@ public class vegeta_upgrade_button_10 : MonoBehaviour {
 	public GameObject player;		// Vegeta
 	public GameObject gameManager;	// Game controls
 
-	private float player_score;		// Stores players power level
+	private double player_score;		// Stores players power level
 	
 	public Text upgradeLevelText;		// Shows upgrade count
 	public Text upgradecostText;		// Shows upgrade cost
@@ -32,8 +32,6 @@ public class vegeta_upgrade_button_10 : MonoBehaviour {
 		player_score = player.GetComponent<vegeta>().getPowerLevel();		// Get latest score
 		gameManager.GetComponent<main>().reportScoreVegeta(player_score);	// Report it to google
 		
-		// Float comparison, so at very large scores small differences from the price may not
-		// register.
 		if(player_score >= upgrade_cost) {
 			player.GetComponent<vegeta>().setPowerLevel(player_score - upgrade_cost);		// Decrease Powerlevel
 			player.GetComponent<vegeta>().setPerSecondAmount(3000);			// Increase per second amount

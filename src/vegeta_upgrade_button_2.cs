@@ -9,7 +9,7 @@ public class vegeta_upgrade_button_2 : MonoBehaviour
 {
     public GameObject player;
     public GameObject gameManager;
-    private float player_score;
+    private double player_score;
     public Text upgradeLevelText;
     public Text upgradecostText;
     private int upgrade_level;
