@@ -183,6 +183,7 @@ public class gohan : MonoBehaviour, IPointerUpHandler, IPointerDownHandler {
     public void setPerSecondAmount (float newPerSecond) { // Method added to be linked to an upgrade button to raise the per second amount
         // Adds to the per-second gain rather than replacing it.
         perSecondAmount += System.Convert.ToInt64(newPerSecond);
+        PlayerPrefs.SetFloat("gohan_perSecondAmount", perSecondAmount);
     }
 
     public float getTapAmount () {
@@ -192,6 +193,7 @@ public class gohan : MonoBehaviour, IPointerUpHandler, IPointerDownHandler {
     public void setTapAmount () { // Method added to be linked to an upgrade button to double the tap amount
         // Each call doubles the tap gain.
         tapAmount *= 2;
+        PlayerPrefs.SetFloat("gohan_tapAmount", tapAmount);
     }
 
     void OnEnable() { // Method added to resume per second if game wasn't exited properly

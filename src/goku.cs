@@ -167,6 +167,7 @@ public class goku : MonoBehaviour, IPointerUpHandler, IPointerDownHandler {
 	/// </summary>
 	public void setPerSecondAmount(float newPerSecond){
 		perSecondAmount = perSecondAmount + Convert.ToInt64 (newPerSecond);
+		PlayerPrefs.SetFloat ("goku_perSecondAmount", perSecondAmount);
 	}
 
 	public float getTapAmount(){
@@ -178,6 +179,7 @@ public class goku : MonoBehaviour, IPointerUpHandler, IPointerDownHandler {
 	/// </summary>
 	public void setTapAmount(){
 		tapAmount = tapAmount * 2;
+		PlayerPrefs.SetFloat ("goku_tapAmount", tapAmount);
 	}
 
 	void OnEnable(){

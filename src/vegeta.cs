@@ -188,6 +188,7 @@ public class vegeta : MonoBehaviour, IPointerUpHandler, IPointerDownHandler {
 	public void setPerSecondAmount(float newPerSecond) {
 		// Despite the name this adds the value to the current rate.
 		perSecondAmount += Convert.ToInt64(newPerSecond);
+		PlayerPrefs.SetFloat("vegeta_perSecondAmount", perSecondAmount);	// Save per second amount
 	}
 
 	// Used by vegeta upgrade button scripts
@@ -201,6 +202,7 @@ public class vegeta : MonoBehaviour, IPointerUpHandler, IPointerDownHandler {
 	public void setTapAmount() {
 		// Doubles each call: 1, 2, 4, 8.
 		tapAmount = tapAmount * 2;
+		PlayerPrefs.SetFloat("vegeta_tapAmount", tapAmount);				// Save tap amount
 	}
 	
 	

@@ -269,6 +269,14 @@ public class GameTests : IDisposable {
 		Assert.Equal("1", next.upgrade(2).GetComponent<upgrade_button_2>().upgradeLevelText.text);
 		Assert.Equal("39", next.upgrade(2).GetComponent<upgrade_button_2>().upgradecostText.text);
 		Assert.Equal(0, next.aura.GetComponent<aura>().soundOn);
+
+		// Income bought just before quitting, with no tick since, is kept.
+		loaded.powerLevel = 39;
+		next.click(next.upgrade(2));
+		next.quit();
+		Scene last = Scene.build();
+		last.wait(Scene.step);
+		Assert.Equal(3, last.heroes[0].GetComponent<goku>().perSecondAmount);
 	}
 
 	[Fact]
