@@ -38,11 +38,11 @@ public class main : MonoBehaviour {
 	private GoogleMobileAds.Api.BannerView bannerView;
 
 	// Achievement status
-	private bool achievement1; 
 	/// <summary>
 	/// Each flag stops its achievement being reported again; a failed report clears it, so the next
 	/// check tries again. They are not saved, so after a restart reports repeat once.
 	/// </summary>
+	private bool achievement1; 
 	private bool achievement2;
 	private bool achievement3;
 	private bool achievement4;
@@ -103,12 +103,12 @@ public class main : MonoBehaviour {
 		
 		// All achievements are checked for like 10_x_... so that if
 		// user skips an achievement, then they can get all the ones they have
+		// Every threshold is tested independently, so a score that jumps past several unlocks
+		// all of them in one call. Comparisons are strict: a score of exactly 1500 does not
+		// unlock achievement 10_10_1.
 			
 		// Achievement 10_10_1
 		if(score > 1500 && !achievement1) {
-			// Every threshold is tested independently, so a score that jumps past several unlocks
-			// all of them in one call. Comparisons are strict: a score of exactly 1500 does not
-			// unlock this one.
 			achievement1 = true;
 			Social.ReportProgress("CgkIk8G1xa4PEAIQAQ", 100.0, (bool success) => { achievement1 = success; });
 		}
@@ -209,9 +209,9 @@ public class main : MonoBehaviour {
 	// Reports all leadboard scores for goku, vegeta, gohan and totals
 	public void reportAll() {
 		// Reports powerlevel
-		reportScoreGeneric(this.goku.GetComponent<goku>().powerLevel);
 		// All three characters feed the same overall board, so that board keeps whichever value
 		// the platform treats as best among them.
+		reportScoreGeneric(this.goku.GetComponent<goku>().powerLevel);
 		reportScoreGeneric(this.vegeta.GetComponent<vegeta>().powerLevel);
 		reportScoreGeneric(this.gohan.GetComponent<gohan>().powerLevel);
 		

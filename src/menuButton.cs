@@ -29,9 +29,9 @@ public class menuButton : MonoBehaviour {
 		anim_gohan = menuPanel_gohan.GetComponent<Animator>();
 		
 		// Disable the animation temporarily
-		anim_goku.enabled = false;
 		// Animators start disabled so the panels stay in their default pose until the first click
 		// plays a clip.
+		anim_goku.enabled = false;
 		anim_vegeta.enabled = false;
 		anim_gohan.enabled = false;
 	}
