@@ -58,12 +58,12 @@ public class gohan : MonoBehaviour, IPointerUpHandler, IPointerDownHandler {
 
             aura.transform.localScale = new Vector3(2F, 2F, 1F);
 
-            Text Instance = Instantiate(prefab, Input.mousePosition, transform.rotation) as Text;
-            Instance.transform.SetParent(myCanvas.transform, false);
-            Instance.text = "+" + gameManager.GetComponent<main>().removeZeros(tapAmount * tap_multiplier);
+            Text text = Instantiate(prefab, Input.mousePosition, transform.rotation) as Text;
+            text.transform.SetParent(myCanvas.transform, false);
+            text.text = "+" + gameManager.GetComponent<main>().removeZeros(tapAmount * tap_multiplier);
             // Places the "+N" text at a random point within a quarter-screen of the centre,
             // replacing the spawn position.
-            Instance.transform.position = new Vector2(Screen.width / 2 + Random.Range(-width, width), Screen.height / 2 + Random.Range(-height, height));
+            text.transform.position = new Vector2(Screen.width / 2 + Random.Range(-width, width), Screen.height / 2 + Random.Range(-height, height));
             
             if (aura.GetComponent<aura>().soundOn == 1)
                 aura.GetComponent<AudioSource>().volume = 1;
